@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.IO;
@@ -232,6 +233,40 @@ namespace DoSQL
 			LastPos.Push(s.Length - 2);
 			int l = Editeur.Text.LastIndexOf("›", Editeur.SelectionStart) + 1;
 			Exécuter(Editeur.Text.Substring(l, Editeur.Text.Length - l - 1));
+		}
+
+		void Exécuter(String sql)
+		{
+			try
+			{
+				using (IDataReader dr = new OleDbCommand(sql, DbC).ExecuteReader())
+				{
+					do
+					{
+						if (dr.FieldCount == 0)
+						{
+							Out(Math.Max(dr.RecordsAffected, 0) + " ligne(s) modifiée(s).");
+							continue;
+						}
+						string s = dr.GetName(0);
+						for (int i = 1; i < dr.FieldCount; i++) s += "\t" + dr.GetName(i);
+						Out(s);
+						int n = 0;
+						for (; dr.Read(); n++)
+						{
+							s = dr.GetValue(0).ToString();
+							for (int i = 1; i < dr.FieldCount; i++) s += "\t" + dr.GetValue(i);
+							Out(s);
+						}
+						Out(n + " ligne(s).");
+					} while (dr.NextResult());
+				}
+			}
+			catch (Exception ex)
+			{
+				Out("\r\n" + ex.Message + "\r\n");
+			}
+			Out("");
 		}
 
 		void Out(string s)
