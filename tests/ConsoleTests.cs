@@ -1,7 +1,11 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using DoSQL.Properties;
 using Xunit;
 
 namespace DoSQL.Tests
@@ -14,14 +18,14 @@ namespace DoSQL.Tests
 
 		void Start(params string[] args)
 		{
-			if (form != null) form.Close();
+			Dispose();
 			form = new Console(args);
 			form.Show();
 		}
 
 		public void Dispose()
 		{
-			form.Close();
+			if (form != null) form.Close();
 		}
 
 		T Get<T>(string name) where T : Control
@@ -53,6 +57,49 @@ namespace DoSQL.Tests
 		}
 
 		[Fact]
+		public void Connect_OpensAndSavesTheStringOrPrintsTheError()
+		{
+			string cs = CS + ";Application Name=" + Guid.NewGuid();
+			Start();
+			Connect(cs);
+			Assert.EndsWith("Connecté à localhost.\r\n\r\n›", Text);
+			Assert.False(Get<ComboBox>("Connexion").Enabled);
+			Settings.Default.Reload();
+			Assert.Equal(cs, Settings.Default.Connexions[0]);
+			Start();
+			Connect(CS.Replace("Password=dosql", "Password=wrong"));
+			Assert.Contains("password authentication failed", Text);
+			Assert.False(Get<CheckBox>("Connecter").Checked);
+		}
+
+		[Fact]
+		public void Disconnect_PrintsItAndFreesTheCombo()
+		{
+			Start();
+			Connect(CS);
+			Get<CheckBox>("Connecter").Checked = false;
+			Assert.EndsWith("Déconnecté de localhost.\r\n\r\n", Text);
+			Assert.False(Get<RichTextBox>("Editeur").Enabled);
+			Assert.True(Get<ComboBox>("Connexion").Enabled);
+		}
+
+		[Fact]
+		public void Closing_SavesPositionSizeAndList()
+		{
+			Settings.Default.Reload();
+			Start();
+			string[] list = new string[Settings.Default.Connexions.Count];
+			Settings.Default.Connexions.CopyTo(list, 0);
+			form.Location = new System.Drawing.Point(30, 40);
+			form.Size = new System.Drawing.Size(400, 300);
+			form.Close();
+			Settings.Default.Reload();
+			Assert.Equal(new System.Drawing.Point(30, 40), Settings.Default.Position);
+			Assert.Equal(new System.Drawing.Size(400, 300), Settings.Default.Taille);
+			Assert.Equal(list, Settings.Default.Connexions.Cast<string>());
+		}
+
+		[Fact]
 		public void Execute_ShowsRowsAndErrorsThenAPrompt()
 		{
 			Start();
@@ -80,6 +127,31 @@ namespace DoSQL.Tests
 			File.Delete(file);
 			Start("/macro:" + file);
 			Assert.EndsWith("FILE NOT FOUND\r\n", Text);
+		}
+
+		// a first start, without saved settings, of the program in a process of its own
+		[Fact]
+		public void Macro_SavesItsStringFirstOnAFirstStart()
+		{
+			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), file = Path.Combine(home, "macro.sql");
+			Directory.CreateDirectory(home);
+			File.WriteAllText(file, CS + "\r\nselect 1");
+			ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DoSQL.exe") + "\" /macro:" + file);
+			start.UseShellExecute = false;
+			start.EnvironmentVariables["XDG_DATA_HOME"] = home;
+			string saved = "";
+			using (Process p = Process.Start(start))
+			{
+				for (int i = 0; i < 300 && !saved.Contains("</configuration>"); i++)
+				{
+					Thread.Sleep(100);
+					foreach (string f in Directory.GetFiles(home, "user.config", SearchOption.AllDirectories)) saved = File.ReadAllText(f);
+				}
+				p.Kill();
+			}
+			Assert.Contains("<string>" + CS + "</string>", saved);
+			Assert.Equal(saved.IndexOf("<string>"), saved.IndexOf("<string>" + CS + "</string>"));
+			Directory.Delete(home, true);
 		}
 	}
 }

@@ -70,6 +70,7 @@ namespace DoSQL
 
 			Config.Position = Location;
 			Config.Taille = Size;
+			Config.Connexions = Config.Connexions;
 			Config.Save();
 		}
 
@@ -181,7 +182,7 @@ namespace DoSQL
 				Out("\r\nConnecté à " + DbC.DataSource + ".");
 				Out("");
 
-				string s = Connexion.Text;
+				string s = cs;
 				for (int i = 0; i < Connexion.Items.Count; i++)
 					if (s == Connexion.Items[i].ToString())
 					{
@@ -191,13 +192,14 @@ namespace DoSQL
 					}
 				Config.Connexions.Insert(0, s);
 				while (Config.Connexions.Count > 100) Config.Connexions.RemoveAt(100);
+				Config.Connexions = Config.Connexions;
 				Config.Save();
 				Cnx_Remplir();
 
 				Connexion.Enabled = false;
 				Editeur.Enabled = true;
 				Editeur.Focus();
-				datadef.SetProvider(Connexion.Text);
+				datadef.SetProvider(cs);
 			}
 			catch (Exception ex)
 			{
