@@ -125,6 +125,7 @@ namespace Zalmevan
                     DelimiterS = new string[] { "\"", "\"" };
 
                     tablesInfo = "select TABLE_NAME, TABLESPACE_NAME from USER_TABLES";
+                    tablesCountRecords = "";
                     tableInfo = "select TABLE_NAME, COLUMN_NAME, DATA_TYPE, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE from USER_TAB_COLUMNS\r\nwhere TABLE_NAME like '?'";
                     tableCréer = "create table ? (\r\n   ? number(8,2) not null primary key,\r\n    ? varchar2(20)\r\n )";
                     tableSupprimer = "drop table ?";
@@ -136,6 +137,7 @@ namespace Zalmevan
                     break;
 
                 case Providers.SQL:
+                default:
                     DelimiterC = new char[] { '[', ']' };
                     DelimiterS = new string[] { "[", "]" };
 
@@ -186,7 +188,7 @@ namespace Zalmevan
             if (sqlID.EndsWith(DelimiterS[1]) &&
                     sqlID.Contains(DelimiterS[0]))
             {
-                return sqlID.Substring(sqlID.LastIndexOf(DelimiterS[0]));
+                return sqlID.Substring(sqlID.LastIndexOf(DelimiterS[0], Math.Max(sqlID.Length - 2, 0)));
             }
 
             if (sqlID.Contains("."))

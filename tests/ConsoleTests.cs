@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -50,10 +51,37 @@ namespace DoSQL.Tests
 			Raise(ed, "OnKeyUp", Keys.Return);
 		}
 
+		object Field(string name)
+		{
+			return typeof(Console).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		// right-clicks in the editor, then clicks the item if the menu opened
+		bool Menu(string item)
+		{
+			Control ed = Get<RichTextBox>("Editeur");
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ed, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0) });
+			if (!((ContextMenuStrip)Field("Insertion")).Visible) return false;
+			((ToolStripMenuItem)Field(item)).PerformClick();
+			return true;
+		}
+
 		void Connect(string cs)
 		{
 			Get<ComboBox>("Connexion").Text = cs;
 			Get<CheckBox>("Connecter").Checked = true;
+		}
+
+		[Fact]
+		public void Start_ShowsTheSavedPlaceAndConnections()
+		{
+			Settings.Default.Position = new Point(20, 30);
+			Settings.Default.Taille = new Size(420, 320);
+			Start();
+			Assert.Equal(new Rectangle(20, 30, 420, 320), form.Bounds);
+			ComboBox combo = Get<ComboBox>("Connexion");
+			Assert.Equal(Settings.Default.Connexions.Cast<string>(), combo.Items.Cast<string>());
+			Assert.Equal(0, combo.SelectedIndex);
 		}
 
 		[Fact]
@@ -88,14 +116,13 @@ namespace DoSQL.Tests
 		{
 			Settings.Default.Reload();
 			Start();
-			string[] list = new string[Settings.Default.Connexions.Count];
-			Settings.Default.Connexions.CopyTo(list, 0);
-			form.Location = new System.Drawing.Point(30, 40);
-			form.Size = new System.Drawing.Size(400, 300);
+			string[] list = Settings.Default.Connexions.Cast<string>().ToArray();
+			form.Location = new Point(30, 40);
+			form.Size = new Size(400, 300);
 			form.Close();
 			Settings.Default.Reload();
-			Assert.Equal(new System.Drawing.Point(30, 40), Settings.Default.Position);
-			Assert.Equal(new System.Drawing.Size(400, 300), Settings.Default.Taille);
+			Assert.Equal(new Point(30, 40), Settings.Default.Position);
+			Assert.Equal(new Size(400, 300), Settings.Default.Taille);
 			Assert.Equal(list, Settings.Default.Connexions.Cast<string>());
 		}
 
@@ -111,6 +138,60 @@ namespace DoSQL.Tests
 			Type("selec");
 			Assert.Contains("syntax error", Text);
 			Assert.EndsWith("\r\n›", Text);
+		}
+
+		[Fact]
+		public void Undo_CutsBackToTheLastStatement()
+		{
+			Start();
+			Connect(CS);
+			string before = Text;
+			Type("select 1");
+			Raise(Get<RichTextBox>("Editeur"), "OnKeyUp", Keys.Back | Keys.Control);
+			Assert.Equal(before + "select 1", Text);
+			Type("");
+			Assert.True(Menu("MenuUndo"));
+			Assert.Equal(before + "select 1", Text);
+		}
+
+		[Fact]
+		public void Templates_InsertTheDialectsTextWithTheFirstMarkSelected()
+		{
+			Start();
+			Assert.False(Menu("iColonneModifier"));
+			Connect(CS);
+			Assert.True(Menu("iColonneModifier"));
+			Assert.EndsWith("›alter table ? modify ? varchar2(10) not null", Text);
+			RichTextBox ed = Get<RichTextBox>("Editeur");
+			Assert.Equal(Text.Length - 32, ed.SelectionStart);
+			Assert.Equal("?", ed.SelectedText);
+			Start();
+			Connect(CS.Replace("SQLOLEDB", "MSDAORA"));
+			Menu("iColonneModifier");
+			Assert.EndsWith("›alter table ? modify ? varchar2(10)", Text);
+			Menu("iCountRecords");
+			Assert.EndsWith("›alter table ? modify ? varchar2(10)", Text);
+		}
+
+		[Fact]
+		public void Paste_InsertsTheClipboardsText()
+		{
+			Start();
+			RichTextBox ed = Get<RichTextBox>("Editeur");
+			Clipboard.SetText("select 'collé'");
+			Raise(ed, "OnKeyDown", Keys.V | Keys.Control);
+			Assert.Equal("select 'collé'", Text);
+			Raise(ed, "OnKeyDown", Keys.Insert | Keys.Shift);
+			Assert.Equal("select 'collé'select 'collé'", Text);
+		}
+
+		[Fact]
+		public void Resizing_KeepsAMinimumSizeOnTheScreen()
+		{
+			Start();
+			form.Bounds = new Rectangle(5000, 5000, 50, 50);
+			Assert.Equal(new Size(200, 100), form.Size);
+			Assert.Equal(Screen.PrimaryScreen.Bounds.Right - 20, form.Left);
 		}
 
 		[Fact]
