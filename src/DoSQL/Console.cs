@@ -250,15 +250,14 @@ namespace DoSQL
 							Out(Math.Max(dr.RecordsAffected, 0) + " ligne(s) modifiée(s).");
 							continue;
 						}
-						string s = dr.GetName(0);
-						for (int i = 1; i < dr.FieldCount; i++) s += "\t" + dr.GetName(i);
-						Out(s);
+						object[] ligne = new object[dr.FieldCount];
+						for (int i = 0; i < ligne.Length; i++) ligne[i] = dr.GetName(i);
+						Out(String.Join("\t", ligne));
 						int n = 0;
 						for (; dr.Read(); n++)
 						{
-							s = dr.GetValue(0).ToString();
-							for (int i = 1; i < dr.FieldCount; i++) s += "\t" + dr.GetValue(i);
-							Out(s);
+							dr.GetValues(ligne);
+							Out(String.Join("\t", ligne));
 						}
 						Out(n + " ligne(s).");
 					} while (dr.NextResult());
