@@ -59,7 +59,7 @@ namespace Zalmevan
 
             foreach (string partie in parties)
             {
-                if (partie.StartsWith("PROVIDER="))
+                if (partie.Trim().StartsWith("PROVIDER="))
                 {
                     providerName = partie;
                     break;
@@ -213,7 +213,7 @@ namespace Zalmevan
             bool id = false;
             foreach (char chr in nom)
             {
-                if (chr == DelimiterC[0])
+                if (chr == DelimiterC[0] && !(id && chr == DelimiterC[1]))
                 {
                     if ((!id && c.Length == 0))
                     {

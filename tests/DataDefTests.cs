@@ -1,3 +1,4 @@
+using System.Reflection;
 using Xunit;
 using Zalmevan;
 
@@ -19,6 +20,9 @@ namespace DoSQL.Tests
 			Assert.Equal("t", d.StripDelimiters("[t]"));
 			Assert.Equal("[t]", d.AddDelimiters("t"));
 			Assert.Equal("[t]", d.LastID("dbo.t"));
+			DataDef oracle = For("Provider=MSDAORA");
+			MethodInfo normaliser = typeof(DataDef).GetMethod("NormaliserSQL", BindingFlags.NonPublic | BindingFlags.Instance);
+			Assert.Equal("\"S\".\"T\"", normaliser.Invoke(oracle, new object[] { "\"S\".\"T\"" }));
 		}
 
 		[Fact]
@@ -27,6 +31,7 @@ namespace DoSQL.Tests
 			string oracle = "select TABLE_NAME, TABLESPACE_NAME from USER_TABLES", sql = "select * from information_schema.tables";
 			Assert.Equal(oracle, For("Provider=MSDAORA;Data Source=x").tablesInfo);
 			Assert.Equal(oracle, For("data source=x;provider=OraOLEDB.Oracle").tablesInfo);
+			Assert.Equal(oracle, For("Data Source=x; Provider=MSDAORA").tablesInfo);
 			Assert.Equal("\"", For("Provider=MSDAORA").DelimiterS[1]);
 			Assert.Equal(sql, For("Provider=SQLOLEDB.1;Data Source=x").tablesInfo);
 			Assert.Equal(sql, For("Data Source=x").tablesInfo);
