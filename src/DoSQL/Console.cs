@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.IO;
-using System.IO.Ports;
 using System.Windows.Forms;
 using DoSQL.Properties;
 
@@ -182,15 +181,14 @@ namespace DoSQL
 				Out("\r\nConnecté à " + DbC.DataSource + ".");
 				Out("");
 
-				string s = cs;
 				for (int i = 0; i < Connexion.Items.Count; i++)
-					if (s == Connexion.Items[i].ToString())
+					if (cs == Connexion.Items[i].ToString())
 					{
 						Connexion.Items.RemoveAt(i);
 						Config.Connexions.RemoveAt(i);
 						break;
 					}
-				Config.Connexions.Insert(0, s);
+				Config.Connexions.Insert(0, cs);
 				while (Config.Connexions.Count > 100) Config.Connexions.RemoveAt(100);
 				Config.Connexions = Config.Connexions;
 				Config.Save();
@@ -231,8 +229,7 @@ namespace DoSQL
 
 		void Key_Execute()
 		{
-			String s = Editeur.Text;
-			LastPos.Push(s.Length - 2);
+			LastPos.Push(Editeur.Text.Length - 2);
 			int l = Editeur.Text.LastIndexOf("›", Editeur.SelectionStart) + 1;
 			Exécuter(Editeur.Text.Substring(l, Editeur.Text.Length - l - 1));
 		}
@@ -310,7 +307,7 @@ namespace DoSQL
 			}
 		}
 
-		// MENEUS
+		// MENUS
 
 		private void Editeur_MouseDown(object sender, MouseEventArgs e)
 		{
