@@ -215,7 +215,7 @@ namespace Zalmevan
             {
                 if (chr == DelimiterC[0] && !(id && chr == DelimiterC[1]))
                 {
-                    if ((!id && c.Length == 0))
+                    if (!id && c.Length == 0)
                     {
                         id = true;
                         c = "";
